@@ -1,0 +1,174 @@
+using JSON.GTA.API.Contract;
+using JSON.GTA.ControlLibrary;
+using JSON.GTA.Logistics.SFHaiWai.Properties;
+using JSON.GTA.Utilities;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using System.Xml;
+
+namespace JSON.GTA.Logistics.SFHaiWai
+{
+    /// <summary>
+    /// 打印面单界面
+    /// </summary>
+    public partial class PrintLabels : BaseWindow
+    {
+        /// <summary>
+        /// Drives the build button through IsWaiting; the XAML trigger disables the button while a
+        /// request runs so it cannot be started twice.
+        /// </summary>
+        private class ViewModel : INotifyPropertyChanged
+        {
+            [field: NonSerialized]
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            protected virtual void OnPropertyChanged(string propertyName)
+            {
+                if (this.PropertyChanged != null)
+                {
+                    this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                }
+            }
+            private bool _isWaiting;
+            public bool IsWaiting
+            {
+                get { return this._isWaiting; }
+                set
+                {
+                    if (this._isWaiting != value)
+                    {
+                        this._isWaiting = value;
+                        this.OnPropertyChanged("IsWaiting");
+                    }
+                }
+            }
+        }
+
+        private string[] Corpbillids;
+        private static readonly IEnumerable<KeyValuePair<string, string>> PrintType = new KeyValuePair<string, string>[]
+                {
+                    new KeyValuePair<string,string>("标准打印没有配货单","1"),
+                    new KeyValuePair<string,string>("包含简版、整版配货单","2"),
+                    new KeyValuePair<string,string>("简版配货单有配货名称*数量信息","3"),
+                    new KeyValuePair<string,string>("整版配货单","4"),
+                };
+        /// <summary>
+        /// The order ids are later joined with commas into one orderid attribute.
+        /// </summary>
+        public PrintLabels(string[] corpbillids)
+        {
+            Corpbillids = corpbillids;
+            this.InitializeComponent();
+            this.labelSize.ItemsSource = PrintType;
+            // Key and value are the same, so the shown text is also the value sent as pageversion.
+            this.paperSize.ItemsSource = new Dictionary<string, string>() { { "a4", "a4" }, { "label", "label" } };
+            this.paperSize.SelectedIndex = 0;
+            this.DataContext = vm = new ViewModel();
+        }
+        ViewModel vm;
+        private void Build_Click(object sender, RoutedEventArgs e)
+        {
+            this.vm.IsWaiting = true;
+            // The selected values are read on the UI thread before the work is handed off, because
+            // the worker must not touch the combo boxes.
+            ThreadProxy.Execute<string, string, string>(GetLable, labelSize.SelectedValue.ToString(), paperSize.SelectedValue.ToString(), GetLableCallback);
+            return;
+        }
+
+        /// <summary>
+        /// The waiting flag is cleared first so the button comes back on every outcome, including
+        /// errors.
+        /// </summary>
+        private void GetLableCallback(ThreadProxyCallbackResult obj)
+        {
+            vm.IsWaiting = false;
+            if (obj.HasError)
+            {
+                MessageBoxHelper.ShowDialogMessage(obj.Error.Message);
+                return;
+            }
+
+            var res = (string)obj.Result;
+            var xml = new XmlDocument();
+            // Turning off the resolver stops the response from pulling in external entities or
+            // DTDs.
+            xml.XmlResolver = null;
+            xml.LoadXml(res);
+            if (string.Compare(xml.GetElementInnerText("Head"), "OK") == 0)
+            {
+                var list = xml.GetElementsByTagName("Body");
+                if (list.Count > 0)
+                {
+                    // Opens the pdfUrl attribute of the first child of the first Body; the window
+                    // closes only after a successful open.
+                    ProcessHelper.OpenUri(list[0].ChildNodes[0].GetAttributeValue("pdfUrl"));
+                    this.Close();
+                    return;
+                }
+            }
+            else
+            {
+                MessageBoxHelper.ShowMessage(xml.GetElementInnerText("ERROR"));
+            }
+        }
+
+        private string GetLable(string labelSize, string paperSize)
+        {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Blank values are left out entirely instead of being written as empty attributes, which
+        /// is why mailno never appears.
+        /// </summary>
+        private void CreateArrtibuteString(XmlWriter writer, string name, string value)
+        {
+            if (!string.IsNullOrWhiteSpace(value))
+            {
+                writer.WriteAttributeString(name, value);
+            }
+        }
+
+        private string CreateXmlData1(string labelSize, string paperSize)
+        {
+            var ms = new MemoryStream();
+            var setting = new XmlWriterSettings();
+            // UTF-8 without a byte order mark, so the decoded string does not start with a BOM
+            // character.
+            setting.Encoding = new UTF8Encoding(false);
+            setting.Indent = true;
+            using (XmlWriter writer = XmlWriter.Create(ms, setting))
+            {
+                writer.WriteStartElement("Request");
+                CreateArrtibuteString(writer, "service", "OrderLabelPrintService");
+                CreateArrtibuteString(writer, "lang", "zh-CN");
+                var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
+                // The head is filled only when exactly two stored entries exist; otherwise a
+                // single space is sent.
+                if (strs != null && strs.Length == 2)
+                {
+                    writer.WriteElementString("Head", strs[0]);
+                }
+                else
+                {
+                    writer.WriteElementString("Head", " ");
+                }
+                writer.WriteStartElement("Body");
+                writer.WriteStartElement("OrderLabelPrint");
+                CreateArrtibuteString(writer, "orderid", string.Join(",", Corpbillids));
+                CreateArrtibuteString(writer, "mailno", "");
+                CreateArrtibuteString(writer, "dealtype", labelSize);
+                CreateArrtibuteString(writer, "pageversion", paperSize);
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            }
+            return System.Text.Encoding.UTF8.GetString(ms.ToArray());
+        }
+    }
+}
