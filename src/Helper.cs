@@ -630,7 +630,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
             };
             binding.Security = new BasicHttpSecurity() { Mode = BasicHttpSecurityMode.None };
             binding.Security.Transport = new HttpTransportSecurity() { ClientCredentialType = HttpClientCredentialType.None, ProxyCredentialType = HttpProxyCredentialType.None, Realm = "" };
-            binding.Security.Message = new BasicHttpMessageSecurity() { ClientCredentialType = BasicHttpMessageCredentialType.UserName, AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default };
+            binding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
+            binding.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
 
             if (LogisticsHelper.IsSandBox())
             {

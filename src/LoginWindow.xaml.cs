@@ -62,15 +62,15 @@ namespace JSON.GTA.Logistics.SFHaiWai
         {
             if (string.IsNullOrWhiteSpace(txtCustomerCode.Text.ToString()))
             {
-                MessageBoxHelper.ShowMessage(Resources.UserCodeNotNull);
+                MessageBoxHelper.ShowMessage(Properties.Resources.UserCodeNotNull);
             }
             else if (string.IsNullOrWhiteSpace(txtAccountKey.Text.ToString()))
             {
-                MessageBoxHelper.ShowMessage(Resources.UserKeyNotNull);
+                MessageBoxHelper.ShowMessage(Properties.Resources.UserKeyNotNull);
             }
             else if (string.IsNullOrWhiteSpace(txtAccountToken.Text))
             {
-                MessageBoxHelper.ShowMessage(Resources.UserToKenNotNull);
+                MessageBoxHelper.ShowMessage(Properties.Resources.UserToKenNotNull);
             }
             else
             {
