@@ -607,6 +607,26 @@ namespace JSON.GTA.Logistics.SFHaiWai
             return Convert.ToBase64String(bytes);
         }
 
+        /// <summary>
+        /// Makes one call with a new client, closed after the answer and aborted on a failure, so the
+        /// failure itself is what the caller sees.
+        /// </summary>
+        public static string Send(Func<OrderServiceClient, string> call)
+        {
+            var client = Create();
+            try
+            {
+                var response = call(client);
+                client.Close();
+                return response;
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
+        }
+
         public static OrderServiceClient Create()
         {
             var binding = new BasicHttpBinding();

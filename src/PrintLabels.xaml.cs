@@ -119,7 +119,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
         private string GetLable(string labelSize, string paperSize)
         {
-            return string.Empty;
+            return Helper.Send(client => client.query(CreateXmlData1(labelSize, paperSize)));
         }
 
         /// <summary>
@@ -148,9 +148,9 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 CreateArrtibuteString(writer, "service", "OrderLabelPrintService");
                 CreateArrtibuteString(writer, "lang", "zh-CN");
                 var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
-                // The head is filled only when exactly two stored entries exist; otherwise a
-                // single space is sent.
-                if (strs != null && strs.Length == 2)
+                // The head is the customer code when the three stored entries (code, key, token)
+                // exist; otherwise a single space is sent.
+                if (strs != null && strs.Length == 3)
                 {
                     writer.WriteElementString("Head", strs[0]);
                 }

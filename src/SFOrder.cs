@@ -245,19 +245,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
             try
             {
-                var client = Helper.Create();
-                string response;
-                try
-                {
-                    response = client.add(CreateXmlData(sender));
-                    client.Close();
-                }
-                catch
-                {
-                    client.Abort();
-                    throw;
-                }
-
+                var response = Helper.Send(client => client.add(CreateXmlData(sender)));
                 var xml = new XmlDocument { XmlResolver = null };
                 xml.LoadXml(response);
                 if (xml.GetElementInnerText("Head") == "OK")
