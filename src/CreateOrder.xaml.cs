@@ -339,7 +339,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
         /// <summary>
         /// Rounds each arithmetic result to the given number of digits, two by default. "Replace"
-        /// returns the entered value without rounding.
+        /// returns the entered value without rounding. Dividing by zero throws no exception for
+        /// doubles, so a zero divisor is tested and keeps the original value.
         /// </summary>
         private double Calc(double source, double value, string type,int disits = 2)
         {
@@ -352,7 +353,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
                     {
                         try
                         {
-                            return Math.Round(source / value, disits);
+                            return value == 0 ? source : Math.Round(source / value, disits);
                         }
                         catch
                         {

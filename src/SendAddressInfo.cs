@@ -8,7 +8,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
 {
     /// <summary>
     /// Sender address with change notification; only the post code is taken into account by the
-    /// combined error.
+    /// combined error, which reports it when it is blank.
     /// </summary>
     public class SendAddressInfo : INotifyPropertyChanged, IDataErrorInfo
     {
@@ -181,11 +181,10 @@ namespace JSON.GTA.Logistics.SFHaiWai
         {
             get
             {
-                // A blank post code still yields an empty message, so at present Error is always
-                // empty and the address never reports invalid.
+                // A blank post code is reported, which makes Error non-empty and the address invalid.
                 if (columnName == "SendPostCode" && string.IsNullOrWhiteSpace(this.SendPostCode))
                 {
-                    return "";
+                    return Resources.SendPostCodeNotNull;
                 }
                 return string.Empty;
             }
