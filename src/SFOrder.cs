@@ -152,7 +152,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
         private double _totalWeight;
         /// <summary>
-        /// Follows the products (weight × count, three places) until it is set by hand.
+        /// The products' weight × count, three places, summed again when a product's weight or count
+        /// changes; it may also be set by hand.
         /// </summary>
         public double TotalWeight
         {
