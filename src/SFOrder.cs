@@ -275,7 +275,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             var codes = node == null ? null : node.GetAttributeValue("code");
             if (string.IsNullOrWhiteSpace(codes))
             {
-                return xml.GetElementInnerText("ERROR") ?? xml.OuterXml;
+                return node == null ? xml.OuterXml : node.InnerText;
             }
             var errors = Helper.GetError();
             return string.Join(Environment.NewLine, codes.Split(',').Select(code =>
