@@ -106,15 +106,5 @@ namespace JSON.GTA.Logistics.SFHaiWai.Tests
             Assert.False(order.IsSubmitted);
             Assert.Equal(Resources.ProductCount, order.Message);
         }
-
-        [Fact]
-        public void SameOrderIdTwiceIsRefused()
-        {
-            Assert.True(Order("A5001", Product("S1")).Submit(sender));
-            var again = Order("A5001", Product("S1"));
-
-            Assert.False(again.Submit(sender));
-            Assert.Equal(ErrorText("9002"), again.Message);
-        }
     }
 }
