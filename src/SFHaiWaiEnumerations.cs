@@ -59,7 +59,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
         米,
         [Display(Name = "DZN")] 
         打,
-        [Display(Name = " KG")] 
+        [Display(Name = "KG")] 
         公斤,
         [Display(Name = "PCE")] 
         件,
