@@ -648,7 +648,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 MaxBytesPerRead = 4096,
                 MaxNameTableCharCount = 16384
             };
-            binding.Security = new BasicHttpSecurity() { Mode = BasicHttpSecurityMode.None };
+            binding.Security = new BasicHttpSecurity() { Mode = LogisticsHelper.IsSandBox() ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Transport };
             binding.Security.Transport = new HttpTransportSecurity() { ClientCredentialType = HttpClientCredentialType.None, ProxyCredentialType = HttpProxyCredentialType.None, Realm = "" };
             binding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
             binding.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
@@ -661,7 +661,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             else
             {
                 //生产环境
-                return new OrderServiceClient(binding, new EndpointAddress("http://wh-erp.sf-express.com/wherp/webservice/wcoms/orderService?wsdl"));
+                return new OrderServiceClient(binding, new EndpointAddress("https://wh-erp.sf-express.com/wherp/webservice/wcoms/orderService?wsdl"));
             }
         }
     }

@@ -5,19 +5,22 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
 using Xunit;
 
 namespace JSON.GTA.Logistics.SFHaiWai.Tests
 {
     /// <summary>
     /// Orders sent through SFOrder.Submit, as ViewModels.Submit sends them, to the carrier stand-in
-    /// started on a free port, with the default web proxy pointed at it.
+    /// started on a free port, with the default web proxy pointed at it. The stand-in serves plain HTTP,
+    /// so the tests choose the carrier's test address, as the README's start does.
     /// </summary>
     public class SubmitTests : IDisposable
     {
         const string Code = "C100", Key = "secret-key", Token = "T100";
         readonly CarrierServer server;
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        readonly string sandBox = Environment.GetEnvironmentVariable("JSON_GTA_SANDBOX");
         readonly SendAddressInfo sender = new SendAddressInfo
         {
             SendCompany = "Shop", SendContact = "Li Lei", SendTel = "075512345678", SendMobile = "13800000000", SendCountry = "CN",
@@ -33,12 +36,14 @@ namespace JSON.GTA.Logistics.SFHaiWai.Tests
             server = new CarrierServer(port, Code, Key, Token);
             server.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("JSON_GTA_SANDBOX", "1");
             LogisticsClientHelper.Save(LogisticsCompany.SFHaiWai, new[] { Code, Key, Token });
         }
 
         public void Dispose()
         {
             WebRequest.DefaultWebProxy = proxy;
+            Environment.SetEnvironmentVariable("JSON_GTA_SANDBOX", sandBox);
             server.Stop();
         }
 
@@ -75,6 +80,16 @@ namespace JSON.GTA.Logistics.SFHaiWai.Tests
             Assert.All(orders, order => Assert.True(order.IsSubmitted));
             Assert.All(orders, order => Assert.False(string.IsNullOrEmpty(order.MailNo)));
             Assert.NotEqual(orders[0].MailNo, orders[1].MailNo);
+        }
+
+        [Fact]
+        public void ProductionCallsAreEncrypted()
+        {
+            Environment.SetEnvironmentVariable("JSON_GTA_SANDBOX", null);
+            var client = Helper.Create();
+
+            Assert.Equal(Uri.UriSchemeHttps, client.Endpoint.Address.Uri.Scheme);
+            Assert.Equal(BasicHttpSecurityMode.Transport, ((BasicHttpBinding)client.Endpoint.Binding).Security.Mode);
         }
 
         [Fact]
