@@ -38,7 +38,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             return (bool)Application.Current.Dispatcher.Invoke(new Func<ReadOnlyCollection<LogisticsOrder2>, ShopType, bool>(ShowDialog), datas, type);
         }
 
-        private void Eixt_Click(object sender, RoutedEventArgs e)
+        private void Exit_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
@@ -84,7 +84,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             }
         }
 
-        private void RemoveSubmited_Click(object sender, RoutedEventArgs e)
+        private void RemoveSubmitted_Click(object sender, RoutedEventArgs e)
         {
             RemoveSubmit();
         }

@@ -57,7 +57,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             this.DialogResult = true;
         }
 
-        private void Canecl_Click(object sender, RoutedEventArgs e)
+        private void Cancel_Click(object sender, RoutedEventArgs e)
         {
             this.DialogResult = false;
         }
