@@ -126,7 +126,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
         /// Blank values are left out entirely instead of being written as empty attributes, which
         /// is why mailno never appears.
         /// </summary>
-        private void CreateArrtibuteString(XmlWriter writer, string name, string value)
+        private void CreateAttributeString(XmlWriter writer, string name, string value)
         {
             if (!string.IsNullOrWhiteSpace(value))
             {
@@ -145,8 +145,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
             using (XmlWriter writer = XmlWriter.Create(ms, setting))
             {
                 writer.WriteStartElement("Request");
-                CreateArrtibuteString(writer, "service", "OrderLabelPrintService");
-                CreateArrtibuteString(writer, "lang", "zh-CN");
+                CreateAttributeString(writer, "service", "OrderLabelPrintService");
+                CreateAttributeString(writer, "lang", "zh-CN");
                 var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
                 // The head is the customer code when the three stored entries (code, key, token)
                 // exist; otherwise a single space is sent.
@@ -160,10 +160,10 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 }
                 writer.WriteStartElement("Body");
                 writer.WriteStartElement("OrderLabelPrint");
-                CreateArrtibuteString(writer, "orderid", string.Join(",", Corpbillids));
-                CreateArrtibuteString(writer, "mailno", "");
-                CreateArrtibuteString(writer, "dealtype", labelSize);
-                CreateArrtibuteString(writer, "pageversion", paperSize);
+                CreateAttributeString(writer, "orderid", string.Join(",", Corpbillids));
+                CreateAttributeString(writer, "mailno", "");
+                CreateAttributeString(writer, "dealtype", labelSize);
+                CreateAttributeString(writer, "pageversion", paperSize);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
                 writer.WriteEndElement();

@@ -44,8 +44,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
             using (XmlWriter writer = XmlWriter.Create(ms, setting))
             {
                 writer.WriteStartElement("Request");
-                CreateArrtibuteString(writer, "service", "OrderSearchService");
-                CreateArrtibuteString(writer, "lang", "zh-CN");
+                CreateAttributeString(writer, "service", "OrderSearchService");
+                CreateAttributeString(writer, "lang", "zh-CN");
                 var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai) ;
                 if (strs != null && strs.Length == 2)
                 {
@@ -57,7 +57,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 }
                 writer.WriteStartElement("Body");
                 writer.WriteStartElement("OrderSearch");
-                CreateArrtibuteString(writer, "orderid", orderID);
+                CreateAttributeString(writer, "orderid", orderID);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
                 writer.WriteEndElement();
@@ -65,7 +65,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             return System.Text.Encoding.UTF8.GetString(ms.ToArray());
         }
 
-        private void CreateArrtibuteString(XmlWriter writer, string name, string value)
+        private void CreateAttributeString(XmlWriter writer, string name, string value)
         {
             if (!string.IsNullOrWhiteSpace(value))
             {

@@ -296,44 +296,44 @@ namespace JSON.GTA.Logistics.SFHaiWai
             {
                 writer.WriteStartElement("Body");
                 writer.WriteStartElement("Order");
-                CreateArrtibuteString(writer, "orderid", OrderId);
-                CreateArrtibuteString(writer, "express_type", ExpressType);
-                CreateArrtibuteString(writer, "pay_method", ((int)PayMethod).ToString(CultureInfo.InvariantCulture));
-                CreateArrtibuteString(writer, "returnsign", IsReturn == null ? null : IsReturn.Value);
-                CreateArrtibuteString(writer, "cargo_total_weight", TotalWeight.ToString(CultureInfo.InvariantCulture));
-                CreateArrtibuteString(writer, "j_company", sender.SendCompany);
-                CreateArrtibuteString(writer, "j_contact", sender.SendContact);
-                CreateArrtibuteString(writer, "j_tel", sender.SendTel);
-                CreateArrtibuteString(writer, "j_mobile", sender.SendMobile);
-                CreateArrtibuteString(writer, "j_country", sender.SendCountry);
-                CreateArrtibuteString(writer, "j_province", sender.SendProvince);
-                CreateArrtibuteString(writer, "j_city", sender.SendCity);
-                CreateArrtibuteString(writer, "j_county", sender.SendCounty);
-                CreateArrtibuteString(writer, "j_address", sender.SendAddress);
-                CreateArrtibuteString(writer, "j_post_code", sender.SendPostCode);
-                CreateArrtibuteString(writer, "d_company", Company);
-                CreateArrtibuteString(writer, "d_contact", Contact);
-                CreateArrtibuteString(writer, "d_tel", Tel);
-                CreateArrtibuteString(writer, "d_mobile", Mobile);
-                CreateArrtibuteString(writer, "d_country", Country);
-                CreateArrtibuteString(writer, "d_province", Helper.GetProvinceCode(Province));
-                CreateArrtibuteString(writer, "d_city", City);
-                CreateArrtibuteString(writer, "d_address", Address);
-                CreateArrtibuteString(writer, "d_post_code", PostCode);
+                CreateAttributeString(writer, "orderid", OrderId);
+                CreateAttributeString(writer, "express_type", ExpressType);
+                CreateAttributeString(writer, "pay_method", ((int)PayMethod).ToString(CultureInfo.InvariantCulture));
+                CreateAttributeString(writer, "returnsign", IsReturn == null ? null : IsReturn.Value);
+                CreateAttributeString(writer, "cargo_total_weight", TotalWeight.ToString(CultureInfo.InvariantCulture));
+                CreateAttributeString(writer, "j_company", sender.SendCompany);
+                CreateAttributeString(writer, "j_contact", sender.SendContact);
+                CreateAttributeString(writer, "j_tel", sender.SendTel);
+                CreateAttributeString(writer, "j_mobile", sender.SendMobile);
+                CreateAttributeString(writer, "j_country", sender.SendCountry);
+                CreateAttributeString(writer, "j_province", sender.SendProvince);
+                CreateAttributeString(writer, "j_city", sender.SendCity);
+                CreateAttributeString(writer, "j_county", sender.SendCounty);
+                CreateAttributeString(writer, "j_address", sender.SendAddress);
+                CreateAttributeString(writer, "j_post_code", sender.SendPostCode);
+                CreateAttributeString(writer, "d_company", Company);
+                CreateAttributeString(writer, "d_contact", Contact);
+                CreateAttributeString(writer, "d_tel", Tel);
+                CreateAttributeString(writer, "d_mobile", Mobile);
+                CreateAttributeString(writer, "d_country", Country);
+                CreateAttributeString(writer, "d_province", Helper.GetProvinceCode(Province));
+                CreateAttributeString(writer, "d_city", City);
+                CreateAttributeString(writer, "d_address", Address);
+                CreateAttributeString(writer, "d_post_code", PostCode);
                 foreach (var product in ContainProduct)
                 {
                     writer.WriteStartElement("Cargo");
-                    CreateArrtibuteString(writer, "name", product.Name);
-                    CreateArrtibuteString(writer, "ename", product.EName);
-                    CreateArrtibuteString(writer, "count", product.Count.ToString(CultureInfo.InvariantCulture));
-                    CreateArrtibuteString(writer, "unit", typeof(UnitCode).GetField(product.Unit.ToString()).GetCustomAttribute<DisplayAttribute>().Name);
-                    CreateArrtibuteString(writer, "weight", product.Weight.ToString(CultureInfo.InvariantCulture));
-                    CreateArrtibuteString(writer, "amount", product.Amount.ToString(CultureInfo.InvariantCulture));
-                    CreateArrtibuteString(writer, "currency", product.Currency.ToString());
-                    CreateArrtibuteString(writer, "source_area", product.SourceArea);
-                    CreateArrtibuteString(writer, "hscode", product.HsCode);
-                    CreateArrtibuteString(writer, "dinote", product.DiNote);
-                    CreateArrtibuteString(writer, "dipickname", product.DiPickName);
+                    CreateAttributeString(writer, "name", product.Name);
+                    CreateAttributeString(writer, "ename", product.EName);
+                    CreateAttributeString(writer, "count", product.Count.ToString(CultureInfo.InvariantCulture));
+                    CreateAttributeString(writer, "unit", typeof(UnitCode).GetField(product.Unit.ToString()).GetCustomAttribute<DisplayAttribute>().Name);
+                    CreateAttributeString(writer, "weight", product.Weight.ToString(CultureInfo.InvariantCulture));
+                    CreateAttributeString(writer, "amount", product.Amount.ToString(CultureInfo.InvariantCulture));
+                    CreateAttributeString(writer, "currency", product.Currency.ToString());
+                    CreateAttributeString(writer, "source_area", product.SourceArea);
+                    CreateAttributeString(writer, "hscode", product.HsCode);
+                    CreateAttributeString(writer, "dinote", product.DiNote);
+                    CreateAttributeString(writer, "dipickname", product.DiPickName);
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
@@ -343,8 +343,8 @@ namespace JSON.GTA.Logistics.SFHaiWai
             return WriteXml(false, writer =>
             {
                 writer.WriteStartElement("Request");
-                CreateArrtibuteString(writer, "service", "OrderService");
-                CreateArrtibuteString(writer, "lang", "zh-CN");
+                CreateAttributeString(writer, "service", "OrderService");
+                CreateAttributeString(writer, "lang", "zh-CN");
                 writer.WriteStartElement("Head");
                 writer.WriteElementString("customer", account[0]);
                 writer.WriteElementString("auth", account[2]);
@@ -373,7 +373,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             return Encoding.UTF8.GetString(ms.ToArray());
         }
 
-        private static void CreateArrtibuteString(XmlWriter writer, string name, string value)
+        private static void CreateAttributeString(XmlWriter writer, string name, string value)
         {
             if (!string.IsNullOrWhiteSpace(value))
             {
