@@ -76,7 +76,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             this.vm.IsWaiting = true;
             // The selected values are read on the UI thread before the work is handed off, because
             // the worker must not touch the combo boxes.
-            ThreadProxy.Execute<string, string, string>(GetLable, labelSize.SelectedValue.ToString(), paperSize.SelectedValue.ToString(), GetLableCallback);
+            ThreadProxy.Execute<string, string, string>(GetLabel, labelSize.SelectedValue.ToString(), paperSize.SelectedValue.ToString(), GetLabelCallback);
             return;
         }
 
@@ -84,7 +84,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
         /// The waiting flag is cleared first so the button comes back on every outcome, including
         /// errors.
         /// </summary>
-        private void GetLableCallback(ThreadProxyCallbackResult obj)
+        private void GetLabelCallback(ThreadProxyCallbackResult obj)
         {
             vm.IsWaiting = false;
             if (obj.HasError)
@@ -117,9 +117,9 @@ namespace JSON.GTA.Logistics.SFHaiWai
             }
         }
 
-        private string GetLable(string labelSize, string paperSize)
+        private string GetLabel(string labelSize, string paperSize)
         {
-            return Helper.Send(client => client.query(CreateXmlData1(labelSize, paperSize)));
+            return Helper.Send(client => client.query(CreateXmlData(labelSize, paperSize)));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             }
         }
 
-        private string CreateXmlData1(string labelSize, string paperSize)
+        private string CreateXmlData(string labelSize, string paperSize)
         {
             var ms = new MemoryStream();
             var setting = new XmlWriterSettings();
