@@ -270,20 +270,20 @@ namespace JSON.GTA.Logistics.SFHaiWai
             // the wording shown in the prompt.
             if (InputDialog.ShowInputDialog(string.Format( Properties.Resources.DeclarePiecesTitleFormat ,Converter(strType)), ref count))
             {
-                foreach (var sForder in _viewModels.Orders)
+                foreach (var item in _viewModels.Orders)
                 {
-                    foreach (var order in sForder.ContainProduct)
+                    foreach (var product in item.ContainProduct)
                     {
-                        var c = Calc(order.Count,count,strType);
+                        var c = Calc(product.Count,count,strType);
                         // Quantities never drop below 1. For example, a count of 2 with "Subtract"
                         // 5 gives -3, which is stored as 1.
                         if (c < 1)
                         {
-                            order.Count=1;
+                            product.Count=1;
                         }
                         else
                         {
-                            order.Count=c;
+                            product.Count=c;
                         }
                     }
                 }
@@ -297,13 +297,13 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
             if (InputDialog.ShowInputDialog(string.Format(Properties.Resources.DeclarePriceTitleFormat, Converter(strType)), ref price))
             {
-                foreach (var sForder in _viewModels.Orders)
+                foreach (var item in _viewModels.Orders)
                 {
-                    foreach (var order in sForder.ContainProduct)
+                    foreach (var product in item.ContainProduct)
                     {
                         // Prices are rounded to two decimals. For example, 10 with "Divide" 3
                         // gives 3.33.
-                        order.Amount= Calc(order.Amount,price,strType);
+                        product.Amount= Calc(product.Amount,price,strType);
                     }
                 }
             }
@@ -342,18 +342,18 @@ namespace JSON.GTA.Logistics.SFHaiWai
         /// returns the entered value without rounding. Dividing by zero throws no exception for
         /// doubles, so a zero divisor is tested and keeps the original value.
         /// </summary>
-        private double Calc(double source, double value, string type,int disits = 2)
+        private double Calc(double source, double value, string type,int digits = 2)
         {
             switch (type)
             {
-                case "Add": return Math.Round(source + value, disits);
-                case "Subtract": return Math.Round(source - value, disits);
-                case "Multiply":return Math.Round(source * value, disits);
+                case "Add": return Math.Round(source + value, digits);
+                case "Subtract": return Math.Round(source - value, digits);
+                case "Multiply":return Math.Round(source * value, digits);
                 case "Divide":
                     {
                         try
                         {
-                            return value == 0 ? source : Math.Round(source / value, disits);
+                            return value == 0 ? source : Math.Round(source / value, digits);
                         }
                         catch
                         {

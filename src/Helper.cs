@@ -71,9 +71,9 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
         public static bool ValidationLogin()
         {
-            var password = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
+            var account = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
 
-            if (password != null && password.Length == 3 && !String.IsNullOrEmpty(password[0]) && !String.IsNullOrWhiteSpace(password[1]) && !String.IsNullOrWhiteSpace(password[2]))
+            if (account != null && account.Length == 3 && !String.IsNullOrEmpty(account[0]) && !String.IsNullOrWhiteSpace(account[1]) && !String.IsNullOrWhiteSpace(account[2]))
             {
                 return true;
             }
@@ -600,9 +600,9 @@ namespace JSON.GTA.Logistics.SFHaiWai
             }
         }
 
-        public static string Encryption(string xml, string chenkWork)
+        public static string Encryption(string xml, string checkWord)
         {
-            var value = FormsAuthentication.HashPasswordForStoringInConfigFile(xml + chenkWork, "md5");
+            var value = FormsAuthentication.HashPasswordForStoringInConfigFile(xml + checkWord, "md5");
             var bytes = Encoding.Default.GetBytes(value);
             return Convert.ToBase64String(bytes);
         }
