@@ -70,7 +70,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
             }
             else if (string.IsNullOrWhiteSpace(txtAccountToken.Text))
             {
-                MessageBoxHelper.ShowMessage(Properties.Resources.UserToKenNotNull);
+                MessageBoxHelper.ShowMessage(Properties.Resources.UserTokenNotNull);
             }
             else
             {
