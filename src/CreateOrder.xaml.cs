@@ -233,7 +233,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
         {
             if (((MenuItem)e.OriginalSource).Tag.ToString() == "Replace")
             {
-                string title = String.Empty; ;
+                string title = String.Empty;
                 if (InputDialog.ShowInputDialog(Properties.Resources.DeclareEnNameSetAsTitle, ref title))
                 {
                     foreach (var item in _viewModels.Orders)
@@ -384,7 +384,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
         {
             if (((MenuItem)e.OriginalSource).Tag.ToString() == "Replace")
             {
-                string title = String.Empty; ;
+                string title = String.Empty;
                 if (InputDialog.ShowInputDialog(Properties.Resources.HsCodeSetAsTitle, ref title))
                 {
                     foreach (var item in _viewModels.Orders)

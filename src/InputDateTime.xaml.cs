@@ -46,8 +46,6 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 value = dlg.dateTime;
                 return true;
             }
-            dlg = null;
-
             return false;
         }
 

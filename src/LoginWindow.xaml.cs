@@ -60,11 +60,11 @@ namespace JSON.GTA.Logistics.SFHaiWai
         /// </summary>
         private void OK_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(txtCustomerCode.Text.ToString()))
+            if (string.IsNullOrWhiteSpace(txtCustomerCode.Text))
             {
                 MessageBoxHelper.ShowMessage(Properties.Resources.UserCodeNotNull);
             }
-            else if (string.IsNullOrWhiteSpace(txtAccountKey.Text.ToString()))
+            else if (string.IsNullOrWhiteSpace(txtAccountKey.Text))
             {
                 MessageBoxHelper.ShowMessage(Properties.Resources.UserKeyNotNull);
             }

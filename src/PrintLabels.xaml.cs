@@ -77,7 +77,6 @@ namespace JSON.GTA.Logistics.SFHaiWai
             // The selected values are read on the UI thread before the work is handed off, because
             // the worker must not touch the combo boxes.
             ThreadProxy.Execute<string, string, string>(GetLabel, labelSize.SelectedValue.ToString(), paperSize.SelectedValue.ToString(), GetLabelCallback);
-            return;
         }
 
         /// <summary>
