@@ -13,12 +13,12 @@ namespace JSON.GTA.Logistics.SFHaiWai
             InitializeComponent();
             // Stored credentials are used only when exactly three entries come back and the first
             // is non-empty; otherwise the fields stay blank.
-            var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
-            if (strs != null && strs.Length == 3 && !string.IsNullOrEmpty(strs[0]))
+            var account = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
+            if (account != null && account.Length == 3 && !string.IsNullOrEmpty(account[0]))
             {
-                txtCustomerCode.Text = strs[0];
-                txtAccountKey.Text = strs[1];
-                txtAccountToken.Text = strs[2];
+                txtCustomerCode.Text = account[0];
+                txtAccountKey.Text = account[1];
+                txtAccountToken.Text = account[2];
             }
 
             // Focus goes to the first empty field in form order, so a returning user lands on the

@@ -146,12 +146,12 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 writer.WriteStartElement("Request");
                 CreateAttributeString(writer, "service", "OrderLabelPrintService");
                 CreateAttributeString(writer, "lang", "zh-CN");
-                var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
+                var account = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai);
                 // The head is the customer code when the three stored entries (code, key, token)
                 // exist; otherwise a single space is sent.
-                if (strs != null && strs.Length == 3)
+                if (account != null && account.Length == 3)
                 {
-                    writer.WriteElementString("Head", strs[0]);
+                    writer.WriteElementString("Head", account[0]);
                 }
                 else
                 {

@@ -46,10 +46,10 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 writer.WriteStartElement("Request");
                 CreateAttributeString(writer, "service", "OrderSearchService");
                 CreateAttributeString(writer, "lang", "zh-CN");
-                var strs = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai) ;
-                if (strs != null && strs.Length == 2)
+                var account = LogisticsClientHelper.Read(LogisticsCompany.SFHaiWai) ;
+                if (account != null && account.Length == 2)
                 {
-                    writer.WriteElementString("Head", strs[0] + "," + strs[1]);
+                    writer.WriteElementString("Head", account[0] + "," + account[1]);
                 }
                 else
                 {
