@@ -629,6 +629,7 @@ namespace JSON.GTA.Logistics.SFHaiWai
 
         public static OrderServiceClient Create()
         {
+            var sandBox = LogisticsHelper.IsSandBox();
             var binding = new BasicHttpBinding();
             binding.AllowCookies = false;
             binding.BypassProxyOnLocal = false;
@@ -648,12 +649,12 @@ namespace JSON.GTA.Logistics.SFHaiWai
                 MaxBytesPerRead = 4096,
                 MaxNameTableCharCount = 16384
             };
-            binding.Security = new BasicHttpSecurity() { Mode = LogisticsHelper.IsSandBox() ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Transport };
+            binding.Security = new BasicHttpSecurity() { Mode = sandBox ? BasicHttpSecurityMode.None : BasicHttpSecurityMode.Transport };
             binding.Security.Transport = new HttpTransportSecurity() { ClientCredentialType = HttpClientCredentialType.None, ProxyCredentialType = HttpProxyCredentialType.None, Realm = "" };
             binding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
             binding.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
 
-            if (LogisticsHelper.IsSandBox())
+            if (sandBox)
             {
                 //测试环境
                 return new OrderServiceClient(binding, new EndpointAddress("http://oms-wh.sf-express.com/oms/ws/orderService?wsdl"));
